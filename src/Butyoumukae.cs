@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class Butyoumukae : MonoBehaviour {
+	private BoxerDamage Boxerdown;
+
+	// Use this for initialization
+	void Start ()
+	{
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		Boxerdown = FindObjectOfType<BoxerDamage>();
+		
+		// Plays every frame while the BoxerDamage hp is 0 or below.
+		if(Boxerdown.hp <= 0)
+		{
+			Animator anim = GetComponent<Animator>();
+			anim.Play ("Butyoumukae");
+		}
+	}
+}

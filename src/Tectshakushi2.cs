@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Shows Textshakushi2 every frame while this is active.
+/// </summary>
+public class Tectshakushi2 : MonoBehaviour
+{
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        GameObject.Find("Textshakushi2").GetComponent<Text>().enabled =true;
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Hides Textkaton every frame while this is active.
+/// </summary>
+public class Textkatonend : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start ()
+    {
+	
+	}
+	
+	// Update is called once per frame
+	void Update ()
+    {
+        GameObject.Find("Textkaton").GetComponent<Text>().enabled = false;
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Shows Textsyakushi every frame while this is active.
+/// </summary>
+public class Textshakushi : MonoBehaviour
+{
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        GameObject.Find("Textsyakushi").GetComponent<Text>().enabled = true;
+    }
+}

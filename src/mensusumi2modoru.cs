@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class mensusumi2modoru : MonoBehaviour {
+
+	void start () {
+
+		int men = PlayerPrefs.GetInt ("men", 1);
+		// Stores 4 whatever value men held before.
+		PlayerPrefs.SetInt ("men", 4);
+
+	}
+}
