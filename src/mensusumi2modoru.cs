@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class mensusumi2modoru : MonoBehaviour {
 
-	void start () {
+	void Start () {
 
 		int men = PlayerPrefs.GetInt ("men", 1);
 		// Stores 4 whatever value men held before.
