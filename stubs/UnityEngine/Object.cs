@@ -97,6 +97,8 @@ namespace UnityEngine
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
 		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
+
+		public void SendMessage (string methodName) { gameObject.SendMessage (methodName); }
 	}
 
 	public class Behaviour : Component
