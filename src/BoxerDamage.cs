@@ -40,6 +40,7 @@ public class BoxerDamage : MonoBehaviour {
             if (Bougyohantei.Bougyohantei) {
                 Animator anim = GetComponent<Animator>();
                 anim.Play("Bougyo");
+                Bougyo = true;
             }
             else { Bougyo = false; }
             if (hp < 1)
