@@ -95,9 +95,10 @@ namespace UnityEngine
 				}
 		}
 
+		/// <summary>The started scripts; each is checked again as its turn comes, since an earlier one may switch it off.</summary>
 		static IEnumerable<MonoBehaviour> Running ()
 		{
-			return components.OfType<MonoBehaviour> ().Where (mb => mb.started && mb.enabled && Live (mb)).ToList ();
+			return components.OfType<MonoBehaviour> ().Where (mb => mb.started).ToList ();
 		}
 
 		static bool Live (Component c) { return !c.destroyed && c.gameObject.activeInScene; }

@@ -28,7 +28,7 @@ namespace UnityEngine
 		/// <summary>The first component of type T on an active object of the scene, else null.</summary>
 		public static T FindObjectOfType<T> () where T : Object
 		{
-			foreach (Component c in Engine.components.ToList ())
+			foreach (Component c in Engine.components)
 				if (c is T found && !c.destroyed && c.gameObject.activeInScene) return found;
 			return null;
 		}
