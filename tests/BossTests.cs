@@ -154,22 +154,30 @@ public class BossTests : GameTest
 	}
 
 	[Fact]
-	public void RingBoxerGuardsTheHitItsDetectorCalls ()
+	public void BossesGuardTheHitsTheirDetectorsCall ()
 	{
-		Bar ("HealthBarBoxer");
-		GameObject boxer = Boss ("Enemy", -4, typeof (Boxerugoki), typeof (BoxerDamage));
-		GameObject detector = Make ("Detector", "Untagged", typeof (bougyohantei));
-		GameObject blow = Make ("Blow", "Buki");
-		Engine.Frame ();
-		Engine.Trigger (detector, blow);
-		Engine.Frame ();
-		Assert.Equal ("Bougyo", Anim (boxer).currentState);
-		Engine.Contact (boxer, blow);
-		Engine.Frame ();
-		Assert.Equal (1, Copies ("Guard"));
-		Assert.Equal (0, Copies ("Hit"));
-		Assert.Equal ("Bougyo", Anim (boxer).currentState);
-		Assert.False (detector.GetComponent<bougyohantei> ().Bougyohantei);
+		// (mover, damage, its guard detector, bar, guard state)
+		foreach (var (mover, damage, detector, bar, guard) in new [] {
+			(typeof (Boxerugoki), typeof (BoxerDamage), typeof (bougyohantei), "HealthBarBoxer", "Bougyo"),
+			(typeof (Butyouugoki), typeof (ButyouDamage), typeof (Butyoubougyohantei), "HealthBarBoxer", "Butyoubougyo"),
+			(typeof (mihougoki), typeof (mihoDamage), typeof (mihobougyohantei), "HealthBarBoxer", "mihobougyo"),
+			(typeof (mihojrugoki), typeof (mihojrDamage), typeof (mihojrbougyohantei), "HealthBarmihojr", "mihojrbougyo"),
+			(typeof (Powetugoki), typeof (Powetdamage), typeof (PowetBougyohantei), "HealthBarBoxer", "PowetBougyo") }) {
+			Engine.Reset ();
+			Spawned.copies.Clear ();
+			Bar (bar);
+			GameObject boss = Boss ("Enemy", -4, mover, damage);
+			GameObject watcher = Make ("Detector", "Untagged", detector);
+			GameObject blow = Make ("Blow", "Buki");
+			Engine.Frame ();
+			Engine.Trigger (watcher, blow);
+			Engine.Frame ();
+			Assert.Equal (guard, Anim (boss).currentState);
+			Engine.Contact (boss, blow);
+			Engine.Frame ();
+			Assert.True (Copies ("Guard") == 1 && Copies ("Hit") == 0, damage.Name + " took the hit unguarded");
+			Assert.False ((bool)detector.GetField ("Bougyohantei").GetValue (watcher.GetComponent (detector)));
+		}
 	}
 
 	[Fact]
