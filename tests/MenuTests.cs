@@ -18,6 +18,18 @@ public class MenuTests : GameTest
 		return go;
 	}
 
+	/// <summary>Each script loads its first level with nothing saved under key, its second with value saved.</summary>
+	static void Branches (string key, int value, params (Type script, string unset, string set)[] cases)
+	{
+		foreach (var (script, unset, set) in cases)
+			foreach (bool saved in new [] { false, true }) {
+				Engine.Reset ();
+				if (saved) PlayerPrefs.SetInt (key, value);
+				Load (script);
+				Assert.Equal (saved ? set : unset, Application.loadedLevelName);
+			}
+	}
+
 	[Fact]
 	public void EachMenuScriptLoadsItsLevel ()
 	{
@@ -154,17 +166,11 @@ public class MenuTests : GameTest
 	[Fact]
 	public void RoutesFollowKyaraAndTakeAikawasWhenNothingIsSaved ()
 	{
-		foreach (var (script, aikawa, taniguchi) in new [] {
+		Branches ("kyara", 2,
 			(typeof (scenehissatu), "08.butyohissatu", "08.butyohissatutani"),
 			(typeof (scenemihomae), "09.mihomae", "09.mihomae2"),
 			(typeof (scinearimaatosyatyou), "11.ari-ma-ato", "11.ari-ma-atotani"),
-			(typeof (sceneaikawasyugyosentaku), "0-4.業務命令  (相川)", "0-4.業務命令 (谷口)") })
-			foreach (bool chosen in new [] { false, true }) {
-				Engine.Reset ();
-				if (chosen) PlayerPrefs.SetInt ("kyara", 2);
-				Load (script);
-				Assert.Equal (chosen ? taniguchi : aikawa, Application.loadedLevelName);
-			}
+			(typeof (sceneaikawasyugyosentaku), "0-4.業務命令  (相川)", "0-4.業務命令 (谷口)"));
 		foreach (bool chosen in new [] { false, true }) {
 			Engine.Reset ();
 			if (chosen) PlayerPrefs.SetInt ("kyara", 2);
@@ -179,16 +185,10 @@ public class MenuTests : GameTest
 	[Fact]
 	public void GreetingsAndFirstOrdersGiveWayOnceMenPassesOne ()
 	{
-		foreach (var (script, first, later) in new [] {
+		Branches ("men", 2,
 			(typeof (sceneaikawabutyouaisatu), "0-3.部長挨拶 (相川)", "0-4.業務命令  (相川)"),
 			(typeof (scenevellarexbutyouaisatu), "0-3.部長挨拶 (谷口)", "0-4.業務命令 (谷口)"),
-			(typeof (sceneninmu1), "01.初業務命令", "0-5任務選択") })
-			foreach (bool beyond in new [] { false, true }) {
-				Engine.Reset ();
-				if (beyond) PlayerPrefs.SetInt ("men", 2);
-				Load (script);
-				Assert.Equal (beyond ? later : first, Application.loadedLevelName);
-			}
+			(typeof (sceneninmu1), "01.初業務命令", "0-5任務選択"));
 	}
 
 	[Fact]
