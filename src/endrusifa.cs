@@ -12,8 +12,8 @@ public class endrusifa : MonoBehaviour {
 	void Update () {
 		rusifadown = FindObjectOfType<rusifadamage> ();
 		
-		// Polled every frame, so the trigger is set again each frame while hp stays below 1.
-		if (rusifadown.hp < 1) {
+		// Polled every frame, so the trigger is set again each frame while hp stays at or below 1.
+		if (rusifadown.hp <= 1) {
 			Animator anim = GetComponent<Animator> ();
 			anim.SetTrigger("rusifaend");
 		}

@@ -360,10 +360,14 @@ public class BossTests : GameTest
 		Assert.True (weapon == null);
 		Assert.False (Anim (end).GetBool ("rusifaend"));
 
+		// Two shots (hp 14980), then a held Buki finishes her at exactly hp 1.
 		var health = boss.GetComponent<rusifadamage> ();
+		Hit (boss, "Tobidougu", () => true);
+		Hit (boss, "Tobidougu", () => true);
 		Hit (boss, "Buki", () => health.hp <= 1);
+		Assert.Equal (1f, health.hp);
 		Assert.True (Anim (boss).GetBool ("Damage"));
-		Assert.Equal (2 * 3f / 30000, bar.localScale.x, 6);
+		Assert.Equal (2 * 1f / 30000, bar.localScale.x, 6);
 		Engine.Frame ();
 		Assert.Equal (7, Men);
 		Assert.True (Anim (end).GetBool ("rusifaend"));
