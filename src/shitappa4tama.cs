@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Enemy gun on a child object. It reads facing from the sitappa4ugoki on the root.
+/// Enemy gun on a child object. It reads facing from the sitappa4ugoki on the root, whose
+/// facingRight is true while it faces left (the enemies' rule).
 /// </summary>
 public class shitappa4tama : MonoBehaviour
 {
@@ -52,7 +53,7 @@ public class shitappa4tama : MonoBehaviour
             if (azuke < 3 && Enemy == false && !SA)
             {
                
-                if (playerCtrl.facingRight)
+                if (!playerCtrl.facingRight)
                 {
                     Rigidbody2D rocketInstance = Instantiate(rocket, transform.position, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
                     rocketInstance.velocity = new Vector2(speed, 0);
@@ -60,7 +61,7 @@ public class shitappa4tama : MonoBehaviour
                     anim.SetTrigger("Shoot");
                     GetComponent<AudioSource>().Play();
                 }
-                else if (!playerCtrl.facingRight)
+                else if (playerCtrl.facingRight)
                 {
                     // Rotated 180 so a left-moving shot faces its travel.
                     Rigidbody2D rocketInstance = Instantiate(rocket, transform.position, Quaternion.Euler(new Vector3(0, 0, 180f))) as Rigidbody2D;
@@ -83,7 +84,7 @@ public class shitappa4tama : MonoBehaviour
                 float kyori1 = GameObject.FindGameObjectWithTag("Mono").transform.position.x - Position.x;
 
                 // If none of these conditions match, nothing fires this frame.
-                if (playerCtrl.facingRight && kyori<kyori1 && kyori1>0 )
+                if (!playerCtrl.facingRight && kyori<kyori1 && kyori1>0 )
                 {
                     Rigidbody2D rocketInstance = Instantiate(rocket, transform.position, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
                     rocketInstance.velocity = new Vector2(speed, 0);
@@ -91,7 +92,7 @@ public class shitappa4tama : MonoBehaviour
                     anim.SetTrigger("Shoot");
                     GetComponent<AudioSource>().Play();
                 }
-                else if (!playerCtrl.facingRight && kyori < kyori1 && kyori1>0)
+                else if (playerCtrl.facingRight && kyori < kyori1 && kyori1>0)
                 {
                     Rigidbody2D rocketInstance = Instantiate(rocket, transform.position, Quaternion.Euler(new Vector3(0, 0, 180f))) as Rigidbody2D;
                     rocketInstance.velocity = new Vector2(-speed, 0);
@@ -100,7 +101,7 @@ public class shitappa4tama : MonoBehaviour
                     anim.SetTrigger("Shoot");
                     GetComponent<AudioSource>().Play();
                 }
-                else if (playerCtrl.facingRight && kyori>kyori1)
+                else if (!playerCtrl.facingRight && kyori>kyori1)
                 {
                     Rigidbody2D rocketInstance = Instantiate(rocket, transform.position, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
                     rocketInstance.velocity = new Vector2(speed, 0);
@@ -108,7 +109,7 @@ public class shitappa4tama : MonoBehaviour
                     anim.SetTrigger("Shoot");
                     GetComponent<AudioSource>().Play();
                 }
-                else if (!playerCtrl.facingRight && kyori < kyori1)
+                else if (playerCtrl.facingRight && kyori < kyori1)
                 {
                     Rigidbody2D rocketInstance = Instantiate(rocket, transform.position, Quaternion.Euler(new Vector3(0, 0, 180f))) as Rigidbody2D;
                     rocketInstance.velocity = new Vector2(-speed, 0);

@@ -40,9 +40,11 @@ public class StageTests : GameTest
 			Assert.True (Anim (underling).GetBool ("Dead"));
 			Assert.Equal (2 * 10f / 5000, bar.localScale.x, 5);
 			if (mover != typeof (sitappa4ugoki)) continue;
-			Assert.NotEmpty (Spawned.copies);
-			bool right = underling.GetComponent<sitappa4ugoki> ().facingRight;
-			Assert.Equal (right ? 20 : -20, Spawned.copies.First (g => g.name == "Shot(Clone)").GetComponent<Rigidbody2D> ().velocity.x);
+			// The next shot flies toward the hero's side at the moment it is fired.
+			Spawned.copies.Clear ();
+			for (int i = 0; i < 1000 && Copies ("Shot") == 0; i++) Engine.Frame ();
+			float side = Math.Sign (hero.transform.position.x - underling.transform.position.x);
+			Assert.Equal (side * 20, Spawned.copies.Single (g => g.name == "Shot(Clone)").GetComponent<Rigidbody2D> ().velocity.x);
 			Assert.True (Anim (underling).GetBool ("Shoot"));
 			Assert.True (gun.GetComponent<AudioSource> ().isPlaying);
 		}
