@@ -5,9 +5,9 @@ public class Damage : MonoBehaviour {
 	private Vector3 healthScale;
 	public float time;
 	/// <summary>
-	/// hp starts from the saved hpnow (default 7000), so damage carries across maps.
+	/// hp starts from the saved hpnow (default 7000), read in Start, so damage carries across maps.
 	/// </summary>
-	private float hp = PlayerPrefs.GetFloat("hpnow", 7000);
+	private float hp;
 	public float Maxhp = 7000;
 	public float BukiDamage = 10;
 	public float TobidouguDamage = 20;
@@ -17,6 +17,7 @@ public class Damage : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
+		hp = PlayerPrefs.GetFloat("hpnow", 7000);
 		healthBar = GameObject.Find ("HealthBaraikawa").GetComponent<SpriteRenderer>();
 		healthScale = healthBar.transform.localScale;
 		// Bar width is proportional to hp; e.g. 3500 of 7000 gives half of the initial x scale.

@@ -9,7 +9,7 @@ using UnityEngine.SceneManagement;
 public class vellarexDamage : MonoBehaviour
 {
 
-    private float hp = PlayerPrefs.GetFloat ("hpnow",7000);
+    private float hp;
     public float Maxhp = 7000;
     public float BukiDamage = 10;
     public float TobidouguDamage = 20;
@@ -23,6 +23,7 @@ public class vellarexDamage : MonoBehaviour
     // Use this for initialization
     void Start()
     {
+        hp = PlayerPrefs.GetFloat ("hpnow",7000);
         healthBar = GameObject.Find("HealthBaraikawa").GetComponent<SpriteRenderer>();
         healthScale = healthBar.transform.localScale;
         // Bar width starts from the carried hp, so the bar matches the previous scene.

@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using UnityEngine.UI;
 
 namespace UnityEngine
@@ -26,6 +27,8 @@ namespace UnityEngine
 		static double fixedClock;
 		static int frame;
 		internal static bool inFixedStep;
+		/// <summary>True while a component is being constructed.</summary>
+		internal static bool constructing;
 
 		/// <summary>What the scripts logged: every exception they threw.</summary>
 		public static readonly List<Exception> errors = new List<Exception> ();
@@ -151,6 +154,20 @@ namespace UnityEngine
 		internal static void RequestLoad (string level, bool additive)
 		{
 			if (additive) additiveLevels.Add (level); else levelToLoad = level;
+		}
+
+		/// <summary>A new component; an exception in its constructor is logged and leaves its fields unset.</summary>
+		internal static Component Construct (Type type)
+		{
+			constructing = true;
+			try {
+				return (Component)Activator.CreateInstance (type, true);
+			} catch (TargetInvocationException e) {
+				Log (e.InnerException);
+				return (Component)RuntimeHelpers.GetUninitializedObject (type);
+			} finally {
+				constructing = false;
+			}
 		}
 
 		internal static void Awaken (Component c)

@@ -61,7 +61,7 @@ namespace UnityEngine
 		{
 			foreach (RequireComponent r in type.GetCustomAttributes (typeof (RequireComponent), true))
 				if (GetComponent (r.type) == null) AddComponent (r.type);
-			var c = (Component)Activator.CreateInstance (type, true);
+			var c = Engine.Construct (type);
 			Attach (c);
 			Engine.Awaken (c);
 			return c;

@@ -65,7 +65,7 @@ namespace UnityEngine
 			copy.transform.localRotation = source.transform.localRotation;
 			copy.transform.localScale = source.transform.localScale;
 			foreach (Component c in source.components.Where (c => !(c is Transform)).ToList ()) {
-				var made = (Component)Activator.CreateInstance (c.GetType (), true);
+				var made = Engine.Construct (c.GetType ());
 				copy.Attach (made);
 				if (c is Behaviour b) ((Behaviour)made).enabled = b.enabled;
 				copies [c] = made;

@@ -61,10 +61,16 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<string, object> values = new Dictionary<string, object> ();
 
-		public static int GetInt (string key, int defaultValue = 0) { return values.TryGetValue (key, out object v) && v is int i ? i : defaultValue; }
-		public static float GetFloat (string key, float defaultValue = 0) { return values.TryGetValue (key, out object v) && v is float f ? f : defaultValue; }
-		public static void SetInt (string key, int value) { values [key] = value; }
-		public static void SetFloat (string key, float value) { values [key] = value; }
+		public static int GetInt (string key, int defaultValue = 0) { Allowed (); return values.TryGetValue (key, out object v) && v is int i ? i : defaultValue; }
+		public static float GetFloat (string key, float defaultValue = 0) { Allowed (); return values.TryGetValue (key, out object v) && v is float f ? f : defaultValue; }
+		public static void SetInt (string key, int value) { Allowed (); values [key] = value; }
+		public static void SetFloat (string key, float value) { Allowed (); values [key] = value; }
+
+		/// <summary>As in Unity, a script's constructor (its field initializers) may not use PlayerPrefs.</summary>
+		static void Allowed ()
+		{
+			if (Engine.constructing) throw new InvalidOperationException ("PlayerPrefs may not be used in a script's constructor or field initializer; use it in Awake or Start.");
+		}
 		public static void DeleteAll () { values.Clear (); }
 	}
 
