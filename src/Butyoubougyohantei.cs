@@ -48,12 +48,12 @@ public class Butyoubougyohantei : MonoBehaviour {
 		{
 			Bougyohantei = true;
 		}
-		// Evaluated after the block above and can overwrite its guard choice.
+		// Decides the guard for ue hits only, so the block above keeps its choice for the others.
 		if (collision.gameObject.tag == "ue" && ButyouCtrl.hp >= 1 && !ButyouCtrl2.SA && rand < 3 && !ButyouCtrl.Bougyo) 
 		{
 			Bougyohantei = false;
 		}		
-		else if (!ButyouCtrl2.SA && !ButyouCtrl.SA) 
+		else if (collision.gameObject.tag == "ue" && !ButyouCtrl2.SA && !ButyouCtrl.SA) 
 		{
 			Bougyohantei = true;
 		}

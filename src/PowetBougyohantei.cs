@@ -42,14 +42,13 @@ public class PowetBougyohantei : MonoBehaviour
             Bougyohantei = true;
         }
         
-        // This second check overrides the result above, so any non-ue hit usually ends with
-        // Bougyohantei true when neither SA is set.
+        // This second check decides ue hits only, so the result above stands for the others.
         if (collision.gameObject.tag == "ue" && PowetCtrl.hp >= 1f && !PowetCtrl2.SA && Ka < 7 && !PowetCtrl.Bougyo)
         {
             Bougyohantei = false;
         }
         
-        else if (!PowetCtrl2.SA && !PowetCtrl.SA)
+        else if (collision.gameObject.tag == "ue" && !PowetCtrl2.SA && !PowetCtrl.SA)
         {
             Bougyohantei = true;
         }

@@ -36,13 +36,13 @@ public class bougyohantei : MonoBehaviour {
 		{
 			Bougyohantei = true;
 		}
-		// Runs after the first test and can overwrite it. An "ue" hit drops guard when rand < 7, a
-		// 6/199 chance.
+		// Decides "ue" hits only, after the first test: one drops guard when rand < 7, a 6/199
+		// chance.
 		if (collision.gameObject.tag == "ue" && BoxerCtrl.hp >= 1 && !BoxerCtrl2.SA && rand < 7 && !BoxerCtrl.Bougyo) 
 		{
 			Bougyohantei = false;
 		}		
-		else if (!BoxerCtrl2.SA && !BoxerCtrl.SA) 
+		else if (collision.gameObject.tag == "ue" && !BoxerCtrl2.SA && !BoxerCtrl.SA) 
 		{
 			Bougyohantei = true;
 		}

@@ -64,7 +64,7 @@ public class mihobougyohantei : MonoBehaviour
         {
             Bougyohantei = false;
         }
-        else if (!mihoCtrl2.SA && !mihoCtrl.SA)
+        else if (collision.gameObject.tag == "ue" && !mihoCtrl2.SA && !mihoCtrl.SA)
         {
             Bougyohantei = true;
         }

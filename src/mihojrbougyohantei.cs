@@ -33,9 +33,9 @@ public class mihojrbougyohantei : MonoBehaviour
     void OnTriggerEnter2D(Collider2D collision)
     {
         
-        // The int overload excludes the maximum, so randomize is 1 to 9. "Below 2" is a
-        // one-in-nine chance, and every roll is below 47.
-        int randomize = Random.Range(1, 10); //プレイヤーが攻撃したときの確率を決めるやつ
+        // The int overload excludes the maximum, so randomize is 1 to 199. "Below 2" is a
+        // one-in-199 chance.
+        int randomize = Random.Range(1, 200); //プレイヤーが攻撃したときの確率を決めるやつ
 
         // プレイヤーが武器を装備してるときの判定
         if (collision.gameObject.tag == "Buki" && randomize < 2 && !mihojrCtrl2.SA || collision.gameObject.tag == "tyotto" && randomize < 2 && !mihojrCtrl2.SA || collision.gameObject.tag == "Tobidougu" && randomize > 47 && randomize < 50 && !mihojrCtrl2.SA)
@@ -66,7 +66,7 @@ public class mihojrbougyohantei : MonoBehaviour
         {
             Bougyohantei = false;
         }
-        else if (!mihojrCtrl2.SA && !mihojrCtrl.SA)
+        else if (collision.gameObject.tag == "ue" && !mihojrCtrl2.SA && !mihojrCtrl.SA)
         {
             Bougyohantei = true;
         }
