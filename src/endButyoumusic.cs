@@ -12,7 +12,7 @@ public class endButyoumusic : MonoBehaviour {
 	void Update () {
 		// A ButyouDamage must exist in the scene every frame, or the lookup returns null.
 		Butyoudown = FindObjectOfType<ButyouDamage>();
-		if(Butyoudown.hp <= Butyoudown.Maxhp * Butyoudown.hp / Butyoudown.Maxhp ) {
+		if(Butyoudown.hp < 5000) {
 				Animator anim = GetComponent<Animator>();
 				anim.Play ("endringmusic");
 		}

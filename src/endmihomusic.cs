@@ -21,7 +21,7 @@ public class endmihomusic : MonoBehaviour
         // throws.
         Butyoudown = FindObjectOfType<mihoDamage>();
         
-        if (Butyoudown.hp <= Butyoudown.Maxhp * Butyoudown.hp / Butyoudown.Maxhp)
+        if (Butyoudown.hp <= 0)
         {
             Animator animator = GetComponent<Animator>();
             animator.Play("endringmusic"); //終了の音楽を流す

@@ -75,7 +75,7 @@ public class mihoDamage : MonoBehaviour
             }
 
             //死んだとき
-            if (hp < 0)
+            if (hp <= 0)
             {
                 time2 += Time.deltaTime;
                 // This gives roughly 0.05 seconds of half-speed time, then after 0.1 seconds of
@@ -125,7 +125,7 @@ public class mihoDamage : MonoBehaviour
 
 
         // playerの武器の種類でのくらった時
-        if (collision.gameObject.tag == "Buki" || collision.gameObject.tag == "tyotto" || collision.gameObject.tag == "ue" && collision.gameObject.tag == "Player")
+        if (collision.gameObject.tag == "Buki" || collision.gameObject.tag == "tyotto" || collision.gameObject.tag == "ue")
         {
             // Damage is taken every physics contact step, not once per hit. So 10 per step at a
             // 0.02 second step costs 500 hp per second.

@@ -68,7 +68,7 @@ public class mihojrDamage : MonoBehaviour
         }
 
         //hpが0になったら
-        if (hp < 0)
+        if (hp <= 0)
         {
             Animator animator = GetComponent<Animator>();
             animator.SetTrigger("Dead");
@@ -85,8 +85,8 @@ public class mihojrDamage : MonoBehaviour
         {
             hp -= BukiDamage;
             UpdateHealthBar();
-            // This only grows. Once it reaches 3 seconds of total contact, the hit animation on
-            // entry never plays again.
+            // Once it reaches 3 seconds of total contact, the next hit on entry plays no hit
+            // animation and starts the count again.
             time += Time.deltaTime;
           
 
@@ -173,6 +173,10 @@ public class mihojrDamage : MonoBehaviour
          //被弾のアニメーションを適用しているところ
             Animator animator = GetComponent<Animator>();
             animator.Play("mihojrDamage");
+        }
+        else if (time >= 3f && (collision.gameObject.tag == "Buki" || collision.gameObject.tag == "tyotto" || collision.gameObject.tag == "Tobidougu"))
+        {
+            time = 0f;
         }
 
         //飛び道具を被弾した時の処理

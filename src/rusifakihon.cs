@@ -18,9 +18,13 @@ public class rusifakihon : MonoBehaviour {
 	public bool Kougeki;
 	private Vector2 Position;
 	
+	// Physics callbacks can come before the first Update, so rusifaCtrl is found here first.
+	void Start () {
+		rusifaCtrl = FindObjectOfType < rusifadamage >();
+	}
+	
 	void Update () {
-		// Searched again every frame; Update runs before the first trigger or collision callback,
-		// so rusifaCtrl is set by the time those read hp.
+		// Searched again every frame.
 		rusifaCtrl = FindObjectOfType < rusifadamage >();
 		
 		// While Kougeki is set, velocity is overwritten each frame, moving 1 unit per second in

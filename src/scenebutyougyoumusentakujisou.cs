@@ -6,14 +6,11 @@ public class scenebutyougyoumusentakujisou : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-
+        Application.LoadLevelAdditive("05.ring");
     }
 
     // Update is called once per frame
     void Update()
     {
-        // Runs every frame, adding another copy of the ring scene each frame while this object
-        // exists.
-        Application.LoadLevelAdditive("05.ring");
     }
 }
