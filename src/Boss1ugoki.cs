@@ -240,6 +240,7 @@ public class Boss1ugoki : MonoBehaviour {
 
         }
 
+        if ((collision.gameObject.tag == "ground") || (collision.gameObject.tag == "Mono"))
         {
             Animator anim = GetComponent<Animator>();
             anim.SetBool("Grounded", false);

@@ -218,6 +218,7 @@ public class Boss1ugokiring : MonoBehaviour {
 
         }
 
+        if ((collision.gameObject.tag == "ground") || (collision.gameObject.tag == "Mono"))
         {
             Animator anim = GetComponent<Animator>();
             anim.SetBool("Grounded", false);

@@ -126,14 +126,14 @@ public class BoxerPlayer : MonoBehaviour
 			// Inside 1.2 units the force reverses, so the boxer backs off to keep its distance.
 			if (col.tag == "Enemy") 
 			{
-				if ((GetComponent<Rigidbody2D>().velocity.x < maxWalkSpeed && 0 < position && position <1.2f && !SA))
+				if ((GetComponent<Rigidbody2D>().velocity.x > -1 * maxWalkSpeed && 0 < position && position <1.2f && !SA))
 				{
 					GetComponent<Rigidbody2D>().AddForce(Vector2.right * -walkForce);
 				}
 			}
 			if (col.tag == "Enemy") 
 			{
-				if ((GetComponent<Rigidbody2D>().velocity.x > -1 * maxWalkSpeed && 0 > position && position > -1.2f && !SA))
+				if ((GetComponent<Rigidbody2D>().velocity.x < maxWalkSpeed && 0 > position && position > -1.2f && !SA))
 				{
 					GetComponent<Rigidbody2D>().AddForce(Vector2.right * walkForce);
 				}
@@ -146,10 +146,10 @@ public class BoxerPlayer : MonoBehaviour
 	{
 
 		// Position is the last value stored by OnTriggerStay2D. Knockback of tyottozure acts away
-		// from the opponent and only while grounded.
+		// from the blow and only while grounded.
 		if (collision.gameObject.tag == "tyotto" && jump) 
 		{
-			float position = GameObject.FindGameObjectWithTag ("Enemy").transform.position.x - Position.x;
+			float position = collision.gameObject.transform.position.x - Position.x;
 			
 			if(position > 0 && jump)
 			{
@@ -163,7 +163,7 @@ public class BoxerPlayer : MonoBehaviour
 		// Projectile knockback has no outer jump check, but each branch still requires jump.
 		if(collision.gameObject.tag == "Tobidougu") 
 		{
-			float position = GameObject.FindGameObjectWithTag ("Enemy").transform.position.x - Position.x;
+			float position = collision.gameObject.transform.position.x - Position.x;
 			
 			if(position > 0 && jump)
 			{
@@ -225,8 +225,11 @@ public class BoxerPlayer : MonoBehaviour
 		}
 
 		//地面を離れたらanimatorのGroundedをfalseに
-		Animator anim = GetComponent<Animator> ();
-		anim.SetBool ("Grounded", false);
+		if (collision.gameObject.tag == "ground" || collision.gameObject.tag == "Mono") 
+		{
+			Animator anim = GetComponent<Animator> ();
+			anim.SetBool ("Grounded", false);
+		}
 
 	}
 	

@@ -105,14 +105,14 @@ public class Boxerugoki : MonoBehaviour {
 		if (col.tag == "Player") 
 		{
 			// Within 1 unit it pushes away to hold the gap.
-			if ((GetComponent<Rigidbody2D>().velocity.x < maxWalkSpeed && 0 < position && position <1 && !mukou))
+			if ((GetComponent<Rigidbody2D>().velocity.x > -1 * maxWalkSpeed && 0 < position && position <1 && !mukou))
 			{
 				GetComponent<Rigidbody2D>().AddForce(Vector2.right * -walkForce);
 			}
 		}
 		if (col.tag == "Player") 
 		{
-			if ((GetComponent<Rigidbody2D>().velocity.x > -1 * maxWalkSpeed && 0 > position && position > -1 && !mukou))
+			if ((GetComponent<Rigidbody2D>().velocity.x < maxWalkSpeed && 0 > position && position > -1 && !mukou))
 			{
 				GetComponent<Rigidbody2D>().AddForce(Vector2.right * walkForce);
 			}
@@ -189,8 +189,11 @@ public class Boxerugoki : MonoBehaviour {
 		}
 		
 		//地面を離れたらanimatorのGroundedをfalseに
-		Animator anim = GetComponent<Animator> ();
-		anim.SetBool ("Grounded", false);
+		if (collision.gameObject.tag == "ground" || collision.gameObject.tag == "Mono") 
+		{
+			Animator anim = GetComponent<Animator> ();
+			anim.SetBool ("Grounded", false);
+		}
 		
 	}
 	

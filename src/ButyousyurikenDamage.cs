@@ -45,9 +45,8 @@ public class ButyousyurikenDamage : MonoBehaviour
             GetComponent<Rigidbody2D>().velocity = transform.up * ue;
         }
 
-        // Between 59 and 60 seconds both this branch and the next one match. Damage is played and
-        // then Damage 0 overrides it in the same frame.
-        if (collision.gameObject.tag == "yoko" && time < 60f)
+        // Up to 59 seconds this branch matches, after that the next one.
+        if (collision.gameObject.tag == "yoko" && time <= 59f)
         {
             // Force is added on every frame of contact, so the push grows with how long the
             // contact lasts.
@@ -65,7 +64,7 @@ public class ButyousyurikenDamage : MonoBehaviour
             anim.Play("Damage 0");
         }
 
-        if (collision.gameObject.tag == "yokohidari" && time < 60f)
+        if (collision.gameObject.tag == "yokohidari" && time <= 59f)
         {
             GetComponent<Rigidbody2D>().AddForce(Vector2.right * -yoko);
 

@@ -97,13 +97,13 @@ public class Butyouugoki : MonoBehaviour {
 		
 		// Inside 2.8 units the push points away from the player.
 		if (col.tag == "Player") {
-						if (GetComponent<Rigidbody2D> ().velocity.x < maxWalkSpeed && 0 < playerwalk && playerwalk < 2.8f && !SA) {
+						if (GetComponent<Rigidbody2D> ().velocity.x > -1 * maxWalkSpeed && 0 < playerwalk && playerwalk < 2.8f && !SA) {
 								GetComponent<Rigidbody2D> ().AddForce (Vector2.right * -walkForce);
 						}
 				}
 		
 		if (col.tag == "Player") {
-			if (GetComponent<Rigidbody2D> ().velocity.x > -1 * maxWalkSpeed && 0 > playerwalk && playerwalk > -2.8f && !SA) {
+			if (GetComponent<Rigidbody2D> ().velocity.x < maxWalkSpeed && 0 > playerwalk && playerwalk > -2.8f && !SA) {
 								GetComponent<Rigidbody2D> ().AddForce (Vector2.right * walkForce);
 						}
 				}

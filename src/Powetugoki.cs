@@ -196,7 +196,7 @@ public class Powetugoki : MonoBehaviour
 
 
         if (col.tag == "Player"
-            && GetComponent<Rigidbody2D>().velocity.x < maxWalkSpeed && 0f < targetx && targetx < 1.8f && !SA)
+            && GetComponent<Rigidbody2D>().velocity.x > -1 * maxWalkSpeed && 0f < targetx && targetx < 1.8f && !SA)
         {
             // Closer than 1.8 units it backs away, keeping some space from the player.
             GetComponent<Rigidbody2D>().AddForce(Vector2.right * -walkForce);
@@ -204,7 +204,7 @@ public class Powetugoki : MonoBehaviour
 
 
         if (col.tag == "Player"
-            && GetComponent<Rigidbody2D>().velocity.x > -1 * maxWalkSpeed && 0f > targetx && targetx > -1.8f && !SA)
+            && GetComponent<Rigidbody2D>().velocity.x < maxWalkSpeed && 0f > targetx && targetx > -1.8f && !SA)
         {
             GetComponent<Rigidbody2D>().AddForce(Vector2.right * walkForce);
         }
@@ -336,12 +336,13 @@ public class Powetugoki : MonoBehaviour
 
 
 
-            // Touching the player for 1.2 s makes the boss push away at speed 4; only the
-            // left-side branch resets time3, so the right-side push repeats every step.
+            // Touching the player for 1.2 s makes the boss push away at speed 4; either push
+            // resets time3.
             if (targetx > 0&& time3 >= 1.2f && !SA)
             {
 
                 GetComponent<Rigidbody2D>().velocity = transform.right * -4;
+                time3 = 0;
 
             }
             else if (targetx < 0 && time3 >= 1.2f && !SA)

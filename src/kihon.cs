@@ -155,7 +155,7 @@ public class kihon : MonoBehaviour {
         time2 += Time.deltaTime;
      
         // 押してる間のキック処理
-        if (Input.GetButtonDown("Jump") && Input.GetButton("Fire1") && time2 >= 1.1f && !kichkinshi || Apad.KickButton && jump && time2 >= 1.1f && !kichkinshi)  //PC用
+        if (Input.GetButtonDown("Jump") && Input.GetButton("Fire1") && jump && time2 >= 1.1f && !kichkinshi || Apad.KickButton && jump && time2 >= 1.1f && !kichkinshi)  //PC用
         {
             Animator animator = GetComponent<Animator>();
             animator.Play("playerkick ");
@@ -342,7 +342,7 @@ public class kihon : MonoBehaviour {
     //ボスの状態次第でノックバック
     if (GameObject.FindGameObjectWithTag("Enemy"))
         {
-            float kyori = GameObject.FindGameObjectWithTag("Enemy").transform.position.x - Position.x;
+            float kyori = collision.gameObject.transform.position.x - Position.x;
 
             // 中ボスに触れたときの処理
             if (collision.gameObject.tag == "tyotto" && kyori < 0 && !SA)

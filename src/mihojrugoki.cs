@@ -92,13 +92,14 @@ public class mihojrugoki : MonoBehaviour
             GetComponent<Rigidbody2D>().AddForce(Vector2.right * -walkForce*3f);
         }
         //プレイヤーに近すぎると距離を離す
-        if (col.tag == "Player"&&GetComponent<Rigidbody2D>().velocity.x < maxWalkSpeed  && 0F < area && area < 0.6f && !SA)
+        if (col.tag == "Player"&&GetComponent<Rigidbody2D>().velocity.x > -1 * maxWalkSpeed  && 0F < area && area < 0.6f && !SA)
         {
             GetComponent<Rigidbody2D>().AddForce(Vector2.right * -walkForce);
         }
-        if (col.tag == "Player" && GetComponent<Rigidbody2D>().velocity.x > -1 * maxWalkSpeed && 0F > area && area > -0.6f && !SA)
+        if (col.tag == "Player" && GetComponent<Rigidbody2D>().velocity.x < maxWalkSpeed && 0F > area && area > -0.6f && !SA)
         {
             GetComponent<Rigidbody2D>().AddForce(Vector2.right * walkForce);
+        }
             //プレイヤーが近いなら体当たりする
             if (col.tag == "Player" && area > 0 && Kougeki)
             {
@@ -108,7 +109,6 @@ public class mihojrugoki : MonoBehaviour
             {
                 GetComponent<Rigidbody2D>().velocity = transform.right * -3f;
             }
-        }
     }
 
 

@@ -99,11 +99,11 @@ public class mihougoki : MonoBehaviour {
             }
         }
             //プレイヤーに近すぎると距離を離す
-            if (col.tag == "Player" && GetComponent<Rigidbody2D>().velocity.x < maxWalkSpeed && 0 < area && area < 3.7f && !SA)
+            if (col.tag == "Player" && GetComponent<Rigidbody2D>().velocity.x > -1 * maxWalkSpeed && 0 < area && area < 3.7f && !SA)
             {
                 GetComponent<Rigidbody2D>().AddForce(Vector2.right * -walkForce);
             }
-            if (col.tag == "Player" && GetComponent<Rigidbody2D>().velocity.x > -1 * maxWalkSpeed && 0 > area && area > -3.7f && !SA)
+            if (col.tag == "Player" && GetComponent<Rigidbody2D>().velocity.x < maxWalkSpeed && 0 > area && area > -3.7f && !SA)
             {
                 GetComponent<Rigidbody2D>().AddForce(Vector2.right * walkForce);
             }

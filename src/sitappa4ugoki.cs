@@ -70,14 +70,14 @@ public class sitappa4ugoki : MonoBehaviour
         // force is added. This step does not check jump.
         if (col.tag == "Player")
         {
-            if (GetComponent<Rigidbody2D>().velocity.x < maxWalkSpeed && 0 < kyori2 && kyori2 < 3.9)
+            if (GetComponent<Rigidbody2D>().velocity.x > -1 * maxWalkSpeed && 0 < kyori2 && kyori2 < 3.9)
             {
                 GetComponent<Rigidbody2D>().AddForce(Vector2.right * -walkForce);
             }
         }
         if (col.tag == "Player")
         {
-            if (GetComponent<Rigidbody2D>().velocity.x > -1 * maxWalkSpeed && 0 > kyori2 && kyori2 > -3.9)
+            if (GetComponent<Rigidbody2D>().velocity.x < maxWalkSpeed && 0 > kyori2 && kyori2 > -3.9)
             {
                 GetComponent<Rigidbody2D>().AddForce(Vector2.right * walkForce);
             }

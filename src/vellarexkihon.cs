@@ -196,7 +196,7 @@ public class vellarexkihon : MonoBehaviour {
 		time2 = time2 + Time.deltaTime;
 		// The kick takes priority over the jump and has a 1.1 s cooldown. Pressing Jump with Fire1
 		// held 0.5 s after a kick fails the cooldown and becomes an ordinary jump.
-		if((Input.GetButtonDown("Jump") && Input.GetButton("Fire1") && time2 >= 1.1f && !kichkinshi || Apad.KickButton && jump && time2 >= 1.1f && !kichkinshi))
+		if((Input.GetButtonDown("Jump") && Input.GetButton("Fire1") && jump && time2 >= 1.1f && !kichkinshi || Apad.KickButton && jump && time2 >= 1.1f && !kichkinshi))
 		{
 			Animator anim = GetComponent<Animator>();
 			anim.Play ("playerkick ");
@@ -345,11 +345,10 @@ public class vellarexkihon : MonoBehaviour {
 				time = 0;
 			}
 		}
-		// Direction comes from the first Enemy-tagged object, not the collider, and the velocity
-		// is replaced. With the enemy at x 2 and the player at x 5, distanse is -3, giving a push
-		// of +500 along transform.right.
+		// Direction comes from the object that hit, and the velocity is replaced. With the blow at
+		// x 2 and the player at x 5, distanse is -3, giving a push of +500 along transform.right.
 		if(GameObject.FindGameObjectWithTag("Enemy") != null){
-			float distanse = GameObject.FindGameObjectWithTag("Enemy").transform.position.x - Position.x;
+			float distanse = collision.gameObject.transform.position.x - Position.x;
 			if(collision.gameObject.tag == "tyotto"  && distanse < 0 && !SA){
 				GetComponent<Rigidbody2D>().velocity = transform.right * tyottozure;
 			}
