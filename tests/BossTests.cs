@@ -177,6 +177,21 @@ public class BossTests : GameTest
 			Engine.Frame ();
 			Assert.True (Copies ("Guard") == 1 && Copies ("Hit") == 0, damage.Name + " took the hit unguarded");
 			Assert.False ((bool)detector.GetField ("Bougyohantei").GetValue (watcher.GetComponent (detector)));
+			Engine.EndContact (boss, blow);
+			// A weapon or a shot is mostly guarded, but a low roll lets it through now and then.
+			FieldInfo guarded = damage.GetField ("Bougyo");
+			foreach (string tag in new [] { "Buki", "Tobidougu" }) {
+				GameObject next = Make ("Blow", tag);
+				var seen = new System.Collections.Generic.HashSet<bool> ();
+				for (int i = 0; i < 2000 && seen.Count < 2; i++) {
+					Engine.Trigger (watcher, next);
+					Engine.Frame ();
+					seen.Add ((bool)guarded.GetValue (boss.GetComponent (damage)));
+					Engine.EndContact (watcher, next);
+					Engine.Frame ();
+				}
+				Assert.True (seen.Count == 2, detector.Name + " always " + (seen.Contains (true) ? "guards " : "lets through ") + tag);
+			}
 		}
 	}
 
@@ -225,12 +240,13 @@ public class BossTests : GameTest
 		Assert.Null (Anim (ko).currentState);
 		Assert.Null (Anim (end).currentState);
 		Assert.True (Anim (music).GetBool ("endmusic"));
-		Assert.Equal ("endringmusic", Anim (music2).currentState);
+		Assert.Null (Anim (music2).currentState);
 
 		var health = boss.GetComponent<ButyouDamage> ();
 		Hit (boss, "Buki", () => health.hp < 5000);
 		Engine.Frame ();
 		Assert.Equal (4, Men);
+		Assert.Equal ("endringmusic", Anim (music2).currentState);
 		Assert.Equal ("KO", Anim (ko).currentState);
 		Assert.Equal ("endButyou", Anim (end).currentState);
 		Assert.Equal (0.05f, Time.timeScale);
@@ -307,7 +323,7 @@ public class BossTests : GameTest
 		summon.speed = 5;
 		Engine.Frames (3);
 		Assert.Equal ("startring", Anim (start).currentState);
-		Assert.Equal ("endringmusic", Anim (music).currentState);
+		Assert.Null (Anim (music).currentState);
 		Assert.True (boss.GetComponent<Rigidbody2D> ().velocity.x > 0);
 		Assert.Equal (5, Spawned.copies.Single ().GetComponent<Rigidbody2D> ().velocity.x);
 		Assert.True (summon.GetComponent<AudioSource> ().isPlaying);
@@ -318,10 +334,9 @@ public class BossTests : GameTest
 		Assert.True (Anim (boss).GetBool ("akumahe"));
 		Hit (boss, "Buki", () => health.hp <= 0);
 		Engine.Frame ();
-		Assert.Equal (5, Men);
-		Hit (boss, "Buki", () => health.hp < 0);
-		Engine.Frame ();
+		Assert.Equal (0, health.hp);
 		Assert.Equal (6, Men);
+		Assert.Equal ("endringmusic", Anim (music).currentState);
 		Engine.Seconds (2.2f);
 		Assert.True (Anim (boss).GetBool ("Dead"));
 	}
@@ -337,9 +352,20 @@ public class BossTests : GameTest
 		Engine.Contact (jr, hero);
 		Engine.Frames (2);
 		Assert.Equal ("mihojekaiten", Anim (jr).currentState);
+		Engine.EndContact (jr, hero);
+		// After three seconds of contact one hit goes by unanimated; the next ones show again.
+		int steps = 0;
+		Hit (jr, "Buki", () => ++steps == 160);
+		var states = new System.Collections.Generic.List<string> ();
+		for (int i = 0; i < 3; i++) {
+			Hit (jr, "Buki", () => true);
+			states.Add (Anim (jr).currentState);
+		}
+		Assert.Contains ("mihojrDamage", states);
 		var health = jr.GetComponent<mihojrDamage> ();
-		Hit (jr, "Buki", () => health.hp < 0);
+		Hit (jr, "Buki", () => health.hp <= 0);
 		Engine.Frame ();
+		Assert.Equal (0, health.hp);
 		Assert.True (Anim (jr).GetBool ("Dead"));
 		Assert.Equal (2 * 10f / 5000, bar.localScale.x, 5);
 	}
@@ -350,9 +376,11 @@ public class BossTests : GameTest
 		PlayerPrefs.SetInt ("men", 6);
 		Transform bar = Bar ("HealthBarBoxer");
 		GameObject boss = Boss ("Enemy", 6, typeof (rusifaugoki), typeof (rusifakihon), typeof (rusifadamage));
+		Engine.Contact (boss, Make ("Crate", "Mono"));
 		GameObject end = Watch (typeof (endrusifa));
 		GameObject weapon = Make ("Weapon", "Buki", typeof (rusifabukikie));
 		Engine.Frames (3);
+		Assert.True (Anim (boss).GetBool ("Kick"));
 		Assert.True (boss.GetComponent<Rigidbody2D> ().velocity.x > 0);
 		Engine.Seconds (2.4f);
 		Assert.True (weapon != null);

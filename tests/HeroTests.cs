@@ -154,8 +154,7 @@ public class HeroTests : GameTest
 	{
 		Hero (who);
 		Animator anim = Anim (hero);
-		GameObject enemy = Make ("Enemy", "Enemy");
-		enemy.transform.position = new Vector3 (5, 0, 0);
+		Make ("Other", "Enemy").transform.position = new Vector3 (-5, 0, 0);
 		GameObject blow = Make ("Blow", "Buki");
 		Engine.Contact (hero, blow);
 		Engine.Seconds (1.9f);
@@ -163,7 +162,9 @@ public class HeroTests : GameTest
 		Engine.Seconds (0.2f);
 		Assert.True (anim.GetBool ("Down"));
 		Engine.EndContact (hero, blow);
-		Engine.Contact (hero, Make ("Big", "tyotto"));
+		GameObject big = Make ("Big", "tyotto");
+		big.transform.position = new Vector3 (5, 0, 0);
+		Engine.Contact (hero, big);
 		Engine.Frames (2);
 		Assert.Equal (-500, Velocity.x, 3);
 	}

@@ -97,7 +97,8 @@ public class MenuTests : GameTest
 			(typeof (scenebutyougyoumusentakujisou), "05.ring") }) {
 			Engine.Reset ();
 			GameObject go = Load (script);
-			Assert.Contains (level, Engine.levelsLoaded);
+			Engine.Frame ();
+			Assert.Single (Engine.levelsLoaded, level);
 			Assert.True (go != null, script.Name + " unloaded the level");
 		}
 		Load (typeof (scenegameend));

@@ -34,6 +34,15 @@ public class StageTests : GameTest
 			hero.transform.position = underling.transform.position + new Vector3 (reach, 0, 0);
 			Engine.Frames (2);
 			Assert.True (Anim (underling).GetBool (strike), mover.Name + " does not strike");
+			// Held close on either side, the last one backs away no faster than it walks.
+			if (mover == typeof (sitappa4ugoki))
+				foreach (float gap in new [] { 2f, -2f }) {
+					for (int i = 0; i < 50; i++) {
+						hero.transform.position = underling.transform.position + new Vector3 (gap, 0, 0);
+						Engine.Frame ();
+					}
+					Assert.InRange (underling.GetComponent<Rigidbody2D> ().velocity.x, -4f, 4f);
+				}
 
 			FieldInfo hp = damage.GetField ("hp");
 			Hit (underling, "Buki", () => (float)hp.GetValue (underling.GetComponent (damage)) <= 0);
