@@ -53,10 +53,10 @@ public class BoxerDamage : MonoBehaviour {
                     Time.timeScale = 0.05f;
                 }
                 else { Time.timeScale = 1f; Animator anim = GetComponent<Animator>(); anim.SetTrigger("Dead"); }
-                int drippage = PlayerPrefs.GetInt("men", 1);
+                int men = PlayerPrefs.GetInt("men", 1);
                 // With integer men, only 2 passes this test, so stage progress moves from 2 to 3
                 // and never back.
-                if (drippage > 1 && drippage < 3)
+                if (men > 1 && men < 3)
                 {
                     PlayerPrefs.SetInt("men", 3);
                 }

@@ -10,7 +10,7 @@ public class Butyouugoki : MonoBehaviour {
 	public bool SA;
 	public bool Uragawa;
 	public float time;
-	private ButyouDamage BoxerCtrl;
+	private ButyouDamage ButyouCtrl;
 	public bool mukou;
 	public float time2;
 	// 右向きならtrue
@@ -28,7 +28,7 @@ public class Butyouugoki : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		BoxerCtrl = FindObjectOfType<ButyouDamage> ();
+		ButyouCtrl = FindObjectOfType<ButyouDamage> ();
 		// While Uragawa is set, velocity is overwritten every frame at 3 units/s, so forces added
 		// in the trigger and collision callbacks have no lasting effect.
 		if (Uragawa && !facingRight) {
@@ -165,10 +165,10 @@ public class Butyouugoki : MonoBehaviour {
 			anim.SetBool ("Grounded" , true);
 		}
 		//当たり判定
-		if (collision.gameObject.tag == "Buki" && !BoxerCtrl.Bougyo
-			|| collision.gameObject.tag == "tyotto" && !BoxerCtrl.Bougyo
-		    || collision.gameObject.tag == "shibire" && !BoxerCtrl.Bougyo) {
-			// Down fires after 2.5 s of accumulated contact with these tags while BoxerCtrl.Bougyo
+		if (collision.gameObject.tag == "Buki" && !ButyouCtrl.Bougyo
+			|| collision.gameObject.tag == "tyotto" && !ButyouCtrl.Bougyo
+		    || collision.gameObject.tag == "shibire" && !ButyouCtrl.Bougyo) {
+			// Down fires after 2.5 s of accumulated contact with these tags while ButyouCtrl.Bougyo
 			// is false.
 			time = time + Time.deltaTime;
 			if (time >= 2.5f) {

@@ -57,8 +57,8 @@ public class Powetdamage : MonoBehaviour
         // overrides flinch animations played elsewhere.
         if (Bougyohantei.Bougyohantei)
         {
-            Animator an = GetComponent<Animator>();
-            an.Play("PowetBougyo");
+            Animator anim = GetComponent<Animator>();
+            anim.Play("PowetBougyo");
 
 
             Bougyo = true;

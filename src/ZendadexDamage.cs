@@ -35,10 +35,10 @@ public class ZendadexDamage : MonoBehaviour
             // Time only starts counting once hp reaches zero, so it measures time since death.
             time += Time.deltaTime;
 
-            int MM = PlayerPrefs.GetInt("men", 1);
+            int men = PlayerPrefs.GetInt("men", 1);
             // Only a saved value of exactly 4 is moved up to 5. Higher progress is never lowered,
             // and the default 1 is left alone.
-            if (MM > 3 && MM < 5)
+            if (men > 3 && men < 5)
             {
                 PlayerPrefs.SetInt("men", 5);
             }

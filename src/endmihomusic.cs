@@ -6,7 +6,7 @@ using UnityEngine;
 public class endmihomusic : MonoBehaviour
 {
 
-    private mihoDamage Butyoudown; //中ボスのスクリプト
+    private mihoDamage mihodown; //中ボスのスクリプト
 
     // Use this for initialization
     void Start()
@@ -19,9 +19,9 @@ public class endmihomusic : MonoBehaviour
 
         // If no mihoDamage exists, such as after the boss is destroyed, the field access below
         // throws.
-        Butyoudown = FindObjectOfType<mihoDamage>();
+        mihodown = FindObjectOfType<mihoDamage>();
         
-        if (Butyoudown.hp <= 0)
+        if (mihodown.hp <= 0)
         {
             Animator animator = GetComponent<Animator>();
             animator.Play("endringmusic"); //終了の音楽を流す

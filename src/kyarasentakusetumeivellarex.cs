@@ -5,9 +5,9 @@ public class kyarasentakusetumeivellarex : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		int kaisu = PlayerPrefs.GetInt ("kyara", 1);
+		int kyara = PlayerPrefs.GetInt ("kyara", 1);
 		// Removed unless the saved character value is 2 or more; the default of 1 removes it.
-		if(kaisu < 2){
+		if(kyara < 2){
 			Destroy(this.gameObject);
 		}
 	}

@@ -155,8 +155,8 @@ public class mihougoki : MonoBehaviour {
             time2 = time2 + Time.deltaTime;
             if (time2 > 1.5)
             {
-                Animator kizen = GetComponent<Animator>();
-                kizen.SetTrigger("Kick");
+                Animator anim = GetComponent<Animator>();
+                anim.SetTrigger("Kick");
                 time2 = 0;
             }
          }
@@ -182,14 +182,14 @@ public class mihougoki : MonoBehaviour {
             //時間が一定ならダウンする
             if (time >= 0.9f&&time<1.1f)
             {
-                Animator pana = GetComponent<Animator>();
-                pana.SetTrigger("Down");
+                Animator anim = GetComponent<Animator>();
+                anim.SetTrigger("Down");
             }
             //さらに時間が経つと替え玉を出す
             if (time >= 1.5f)
             {
-                Animator rjg = GetComponent<Animator>();
-                rjg.SetTrigger("kawarimi");
+                Animator anim = GetComponent<Animator>();
+                anim.SetTrigger("kawarimi");
                 time = 0;
             }
         }

@@ -5,10 +5,10 @@ public class nomikaikieru : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		int kaisu = PlayerPrefs.GetInt ("kyara", 1);
+		int kyara = PlayerPrefs.GetInt ("kyara", 1);
 
 		// Removed when the saved character value exceeds 1; the default of 1 keeps it.
-		if(kaisu > 1){
+		if(kyara > 1){
 			
 			Destroy(this.gameObject);
 			

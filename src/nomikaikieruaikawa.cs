@@ -4,10 +4,10 @@ public class nomikaikieruaikawa : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		int kaisu = PlayerPrefs.GetInt ("kyara", 1);
+		int kyara = PlayerPrefs.GetInt ("kyara", 1);
 		
 		// The reverse of nomikaikieru: kept only when the saved character value is 2 or more.
-		if(kaisu < 2){
+		if(kyara < 2){
 			
 			Destroy(this.gameObject);
 			

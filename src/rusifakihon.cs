@@ -140,12 +140,12 @@ public class rusifakihon : MonoBehaviour {
 		if (collision.gameObject.tag  == "tyotto") {
 			
 			// Uses Position from the last trigger step, so it may lag the boss's current spot.
-			float aaa = GameObject.FindGameObjectWithTag ("Player").transform.position.x - Position.x;
+			float distance = GameObject.FindGameObjectWithTag ("Player").transform.position.x - Position.x;
 			
-			if (aaa > 0) {
+			if (distance > 0) {
 				GetComponent<Rigidbody2D>().AddForce (Vector2.right * -tyottozure);	
 			}
-			if(aaa < -0){
+			if(distance < -0){
 				GetComponent<Rigidbody2D>().AddForce (Vector2.right * tyottozure);	
 				
 			}

@@ -10,7 +10,7 @@ public class shitappa4tama : MonoBehaviour
 
     public Rigidbody2D rocket;
 
-    private sitappa4ugoki playerCtrl;
+    private sitappa4ugoki sitappa4Ctrl;
     public float speed = 20f;
     public bool Enemy= true;
     private Vector2 Position;
@@ -27,7 +27,7 @@ public class shitappa4tama : MonoBehaviour
   
         
             anim = transform.root.gameObject.GetComponent<Animator>();
-            playerCtrl = transform.root.GetComponent<sitappa4ugoki>();
+            sitappa4Ctrl = transform.root.GetComponent<sitappa4ugoki>();
     
 
     }
@@ -53,7 +53,7 @@ public class shitappa4tama : MonoBehaviour
             if (azuke < 3 && Enemy == false && !SA)
             {
                
-                if (!playerCtrl.facingRight)
+                if (!sitappa4Ctrl.facingRight)
                 {
                     Rigidbody2D rocketInstance = Instantiate(rocket, transform.position, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
                     rocketInstance.velocity = new Vector2(speed, 0);
@@ -61,7 +61,7 @@ public class shitappa4tama : MonoBehaviour
                     anim.SetTrigger("Shoot");
                     GetComponent<AudioSource>().Play();
                 }
-                else if (playerCtrl.facingRight)
+                else if (sitappa4Ctrl.facingRight)
                 {
                     // Rotated 180 so a left-moving shot faces its travel.
                     Rigidbody2D rocketInstance = Instantiate(rocket, transform.position, Quaternion.Euler(new Vector3(0, 0, 180f))) as Rigidbody2D;
@@ -84,7 +84,7 @@ public class shitappa4tama : MonoBehaviour
                 float kyori1 = GameObject.FindGameObjectWithTag("Mono").transform.position.x - Position.x;
 
                 // If none of these conditions match, nothing fires this frame.
-                if (!playerCtrl.facingRight && kyori<kyori1 && kyori1>0 )
+                if (!sitappa4Ctrl.facingRight && kyori<kyori1 && kyori1>0 )
                 {
                     Rigidbody2D rocketInstance = Instantiate(rocket, transform.position, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
                     rocketInstance.velocity = new Vector2(speed, 0);
@@ -92,7 +92,7 @@ public class shitappa4tama : MonoBehaviour
                     anim.SetTrigger("Shoot");
                     GetComponent<AudioSource>().Play();
                 }
-                else if (playerCtrl.facingRight && kyori < kyori1 && kyori1>0)
+                else if (sitappa4Ctrl.facingRight && kyori < kyori1 && kyori1>0)
                 {
                     Rigidbody2D rocketInstance = Instantiate(rocket, transform.position, Quaternion.Euler(new Vector3(0, 0, 180f))) as Rigidbody2D;
                     rocketInstance.velocity = new Vector2(-speed, 0);
@@ -101,7 +101,7 @@ public class shitappa4tama : MonoBehaviour
                     anim.SetTrigger("Shoot");
                     GetComponent<AudioSource>().Play();
                 }
-                else if (!playerCtrl.facingRight && kyori>kyori1)
+                else if (!sitappa4Ctrl.facingRight && kyori>kyori1)
                 {
                     Rigidbody2D rocketInstance = Instantiate(rocket, transform.position, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
                     rocketInstance.velocity = new Vector2(speed, 0);
@@ -109,7 +109,7 @@ public class shitappa4tama : MonoBehaviour
                     anim.SetTrigger("Shoot");
                     GetComponent<AudioSource>().Play();
                 }
-                else if (playerCtrl.facingRight && kyori < kyori1)
+                else if (sitappa4Ctrl.facingRight && kyori < kyori1)
                 {
                     Rigidbody2D rocketInstance = Instantiate(rocket, transform.position, Quaternion.Euler(new Vector3(0, 0, 180f))) as Rigidbody2D;
                     rocketInstance.velocity = new Vector2(-speed, 0);

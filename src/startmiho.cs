@@ -4,9 +4,9 @@ public class startmiho : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        // Plays the intro spin once on load.
-        Animator kaiten = GetComponent<Animator>();
-        kaiten.Play("startring");
+        // Plays the intro once on load.
+        Animator anim = GetComponent<Animator>();
+        anim.Play("startring");
 
     }
 
