@@ -131,10 +131,8 @@ public class BoxerDamage : MonoBehaviour {
                 foreach (var point in collision.contacts)
                 {
 
-                    //当たった場所
-                    Vector3 hitPos = point.point;
                     //弾のインスタンス化
-                    Rigidbody2D rocketClone = Instantiate(rocket, point.point, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
+                    Instantiate(rocket, point.point, Quaternion.Euler(new Vector3(0, 0, 0)));
 
                 }
            
@@ -146,10 +144,8 @@ public class BoxerDamage : MonoBehaviour {
             foreach (var point in collision.contacts)
             {
 
-                //当たった場所
-                Vector3 hitPos = point.point;
                 //弾のインスタンス化
-                Rigidbody2D rocketClone = Instantiate(rocket2, point.point, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
+                Instantiate(rocket2, point.point, Quaternion.Euler(new Vector3(0, 0, 0)));
 
             }
         }

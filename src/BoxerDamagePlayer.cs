@@ -93,10 +93,8 @@ public class BoxerDamagePlayer : MonoBehaviour {
                 foreach (var point in collision.contacts)
                 {
 
-                    //当たった場所
-                    Vector3 hitPos = point.point;
                     //弾のインスタンス化
-                    Rigidbody2D rocketClone = Instantiate(rocket, point.point, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
+                    Instantiate(rocket, point.point, Quaternion.Euler(new Vector3(0, 0, 0)));
 
                 }
             }
@@ -107,10 +105,8 @@ public class BoxerDamagePlayer : MonoBehaviour {
             foreach (var point in collision.contacts)
             {
 
-                //当たった場所
-                Vector3 hitPos = point.point;
                 //弾のインスタンス化
-                Rigidbody2D rocketClone = Instantiate(rocket2, point.point, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
+                Instantiate(rocket2, point.point, Quaternion.Euler(new Vector3(0, 0, 0)));
 
             }
         }

@@ -167,8 +167,7 @@ public class ButyouDamage : MonoBehaviour {
 			// Spawns one effect per contact point: rocket when unguarded, rocket2 when guarding.
 			foreach (ContactPoint2D contact in collision.contacts)
 			{
-				Vector3 v3 = (Vector3)contact.point;
-				Rigidbody2D bullet = Instantiate(rocket, contact.point, Quaternion.Euler (new Vector3(0,0,0))) as Rigidbody2D;			//これによって衝突時に弾を生成
+				Instantiate(rocket, contact.point, Quaternion.Euler (new Vector3(0,0,0)));			//これによって衝突時に弾を生成
 			}
 		}
 		//ダメージ時のエフェクト
@@ -176,8 +175,7 @@ public class ButyouDamage : MonoBehaviour {
 		{	
 			foreach (ContactPoint2D contact in collision.contacts)
 			{
-				Vector3 v3 = (Vector3)contact.point;
-				Rigidbody2D bullet = Instantiate(rocket2, contact.point, Quaternion.Euler (new Vector3(0,0,0))) as Rigidbody2D;			//これによって衝突時に弾を生成			
+				Instantiate(rocket2, contact.point, Quaternion.Euler (new Vector3(0,0,0)));			//これによって衝突時に弾を生成			
 			}
 		}
 

@@ -46,9 +46,7 @@ public class ButyousyurikenDamagekihon : MonoBehaviour
             // Spawns one rocket clone at each contact point of the hit.
             foreach (var point in collision.contacts)
             {
-                Vector3 pos = point.point;
-                Rigidbody2D rocketClone =
-                    Instantiate(rocket, point.point, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
+                Instantiate(rocket, point.point, Quaternion.Euler(new Vector3(0, 0, 0)));
                 //生成処理
             }
         }

@@ -142,7 +142,6 @@ public class Butyouugoki : MonoBehaviour {
 	
 	
 	void OnCollisionStay2D (Collision2D collision) {
-		int attack = Random.Range (1,100);
 		
 		if (collision.gameObject.tag == "Player") {
 			// time2 is not reset when contact ends, so time from separate contacts adds up toward

@@ -151,9 +151,7 @@ public class Fujiiugoki : MonoBehaviour
         {
             foreach (var point in collision.contacts)
             {
-                Vector3 pos = point.point;
-                Rigidbody2D rocketClone =
-                    Instantiate(rocket, point.point, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
+                Instantiate(rocket, point.point, Quaternion.Euler(new Vector3(0, 0, 0)));
                 //生成処理
             }
         }

@@ -192,13 +192,8 @@ public class Powetdamage : MonoBehaviour
               || collision.gameObject.tag == "yokohidari" && !Bougyo || collision.gameObject.tag == "ue"&& !Bougyo
             ) {
 			foreach (ContactPoint2D hit in collision.contacts) {
-				Vector3 pos = hit.point;
-
-				Rigidbody2D rObj;
-
-
 				// One impact effect per contact point, so a single collision can spawn several.
-				rObj = Instantiate (rocket, hit.point, Quaternion.Euler (new Vector3 (0, 0, 0))) as Rigidbody2D;
+				Instantiate (rocket, hit.point, Quaternion.Euler (new Vector3 (0, 0, 0)));
 
 
 			}
@@ -213,13 +208,8 @@ public class Powetdamage : MonoBehaviour
             ) {
             foreach (ContactPoint2D hit in collision.contacts)
             {
-                Vector3 pos = hit.point;
-
-                Rigidbody2D rObj;
-
-
                 // Guarded hits spawn the second effect prefab instead, at each contact point.
-                rObj = Instantiate(rocket2, hit.point, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
+                Instantiate(rocket2, hit.point, Quaternion.Euler(new Vector3(0, 0, 0)));
 
 
             }

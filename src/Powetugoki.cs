@@ -274,8 +274,6 @@ public class Powetugoki : MonoBehaviour
     {
 
 
-        // rand is never used in this handler.
-        int rand = Random.Range(1, 100);
 
 
         //バク宙する条件

@@ -271,7 +271,7 @@ public class kihon : MonoBehaviour {
             // パンチの衝撃波処理
             foreach (ContactPoint2D point in collision.contacts)
             {
-                Rigidbody2D instance = Instantiate(rocket, point.point, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
+                Instantiate(rocket, point.point, Quaternion.Euler(new Vector3(0, 0, 0)));
             }
 
         }
@@ -289,7 +289,7 @@ public class kihon : MonoBehaviour {
             // 防御時の衝撃波処理
             foreach (ContactPoint2D point in collision.contacts)
             {
-                Rigidbody2D instance = Instantiate(rocket2, point.point, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
+                Instantiate(rocket2, point.point, Quaternion.Euler(new Vector3(0, 0, 0)));
             }
 
         }

@@ -18,10 +18,8 @@ public class kurumaDamage : MonoBehaviour {
 			// One prefab instance per contact point, so a hit with several contacts spawns several
 			// effects.
 			foreach (ContactPoint2D contact in collision.contacts) {
-				Vector3 pos3 = contact.point;
 				
-				Rigidbody2D rocketInstance;
-				rocketInstance = Instantiate (rocket, contact.point, Quaternion.Euler(new Vector3(0, 0, 0)))as Rigidbody2D;
+				Instantiate (rocket, contact.point, Quaternion.Euler(new Vector3(0, 0, 0)));
 			}
 		}
 	}

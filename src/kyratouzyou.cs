@@ -18,13 +18,13 @@ public class kyratouzyou : MonoBehaviour
 
         if (kyarapurefab < 2)　//１キャラなら
         {
-            Rigidbody2D instance = Instantiate(kyara1, transform.position, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;　//そのキャラを表示する
+            Instantiate(kyara1, transform.position, Quaternion.Euler(new Vector3(0, 0, 0)));　//そのキャラを表示する
 
         }
 
         else //２キャラなら
         {
-            Rigidbody2D instance = Instantiate(kyara2, transform.position, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D; //そのキャラを表示する
+            Instantiate(kyara2, transform.position, Quaternion.Euler(new Vector3(0, 0, 0))); //そのキャラを表示する
         }
 
     }

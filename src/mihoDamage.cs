@@ -214,7 +214,7 @@ public class mihoDamage : MonoBehaviour
             // 通常時の爆発エフェクト
             foreach (ContactPoint2D point in collision.contacts)
             {
-                Rigidbody2D instance = Instantiate(rocket, point.point, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
+                Instantiate(rocket, point.point, Quaternion.Euler(new Vector3(0, 0, 0)));
             }
 
         }
@@ -230,7 +230,7 @@ public class mihoDamage : MonoBehaviour
             // 防御時の爆発エフェクト
             foreach (ContactPoint2D point in collision.contacts)
             {
-                Rigidbody2D instance = Instantiate(rocket2, point.point, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
+                Instantiate(rocket2, point.point, Quaternion.Euler(new Vector3(0, 0, 0)));
             }
 
         }

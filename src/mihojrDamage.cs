@@ -146,7 +146,7 @@ public class mihojrDamage : MonoBehaviour
             // 通常時のダメージ反動エフェクト
             foreach (ContactPoint2D point in collision.contacts)
             {
-                Rigidbody2D instance = Instantiate(rocket, point.point, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
+                Instantiate(rocket, point.point, Quaternion.Euler(new Vector3(0, 0, 0)));
             }
 
         }
@@ -162,7 +162,7 @@ public class mihojrDamage : MonoBehaviour
             // ガード時のエフェクト処理
             foreach (ContactPoint2D point in collision.contacts)
             {
-                Rigidbody2D instance = Instantiate(rocket2, point.point, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
+                Instantiate(rocket2, point.point, Quaternion.Euler(new Vector3(0, 0, 0)));
             }
 
         }

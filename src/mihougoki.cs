@@ -145,8 +145,6 @@ public class mihougoki : MonoBehaviour {
     // 議員がプレイヤー・桂馬と当たると
     void OnCollisionStay2D(Collision2D collision)
     {
-        // pattern is drawn but unused in this method.
-        int pattern = UnityEngine.Random.Range(1, 100);
         //プレイヤーに当たるとキックで攻撃する
         if (collision.gameObject.tag == "Player")
         {

@@ -119,8 +119,7 @@ public class rusifakihon : MonoBehaviour {
 		if (collision.gameObject.tag == "Buki" || collision.gameObject.tag == "tyotto" || collision.gameObject.tag == "Tobidougu" || collision.gameObject.tag == "yoko" || collision.gameObject.tag == "yokohidari" || collision.gameObject.tag == "ue")  {
 			// Spawns one rocket prefab at every contact point of the hit.
 			foreach (ContactPoint2D contactPoint in collision.contacts) {
-				Vector3 sss = contactPoint.point;
-				Rigidbody2D rocketer = Instantiate (rocket, contactPoint.point, Quaternion.Euler (new Vector3 (0, 0, 0))) as Rigidbody2D;
+				Instantiate (rocket, contactPoint.point, Quaternion.Euler (new Vector3 (0, 0, 0)));
 				
 				
 				

@@ -112,8 +112,7 @@ public class rusifaugoki : MonoBehaviour {
             // Spawns one rocket per contact point, so a hit with two contacts creates two rockets.
             foreach (var obj in collision.contacts)
             {
-                Vector3 v2= obj.point;
-                var t = Instantiate(rocket, obj.point, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
+                Instantiate(rocket, obj.point, Quaternion.Euler(new Vector3(0, 0, 0)));
             }
         }
         //プレイヤーか物に触れるとキックする

@@ -398,7 +398,6 @@ public class taitoruhe : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		time += Time.deltaTime;
-		int men = PlayerPrefs.GetInt ("men", 1);
 		PlayerPrefs.SetInt ( "men", 1 );
 		
 		if (time > 4) {

@@ -20,8 +20,7 @@ public class sceneaikawabutyouaisatu : MonoBehaviour
     }
     public void Start()
     {
-        int kyara = PlayerPrefs.GetInt("kyara", 1);
-        // Picking this boss stores kyara 0. The read above is unused.
+        // Picking this boss stores kyara 0.
         PlayerPrefs.SetInt("kyara",0);
     }
 }

@@ -19,9 +19,7 @@ public class scenevellarexbutyouaisatu : MonoBehaviour
     }
     public void Start()
     {
-        int kyara = PlayerPrefs.GetInt("kyara", 1);
-        // Stores kyara 2, which the selection scene reads as this route (2 or more). The read
-        // above is unused.
+        // Stores kyara 2, which the selection scene reads as this route (2 or more).
         PlayerPrefs.SetInt("kyara", 2);
     }
 

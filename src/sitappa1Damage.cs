@@ -70,8 +70,7 @@ public class sitappa1Damage : MonoBehaviour {
 	void OnCollisionEnter2D (Collision2D collision) {
 		if (collision.gameObject.tag == "Buki" || collision.gameObject.tag == "tyotto" || collision.gameObject.tag == "Tobidougu" || collision.gameObject.tag == "yoko" || collision.gameObject.tag == "yokohidari" || collision.gameObject.tag == "ue") {
 			foreach (ContactPoint2D contact in collision.contacts) {
-				Vector3 pos = contact.point;
-				Rigidbody2D gj = Instantiate (rocket, contact.point, Quaternion.Euler(new Vector3(0,0,0))) as Rigidbody2D;
+				Instantiate (rocket, contact.point, Quaternion.Euler(new Vector3(0,0,0)));
 			}
 		}
 			

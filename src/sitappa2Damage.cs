@@ -62,8 +62,7 @@ public class sitappa2Damage : MonoBehaviour {
 		if (collision.gameObject.tag == "Buki" || collision.gameObject.tag == "tyotto" || collision.gameObject.tag == "Tobidougu" || collision.gameObject.tag == "yoko" || collision.gameObject.tag == "yokohidari" || collision.gameObject.tag == "ue") {
 			// One hit effect per contact point.
 			foreach (ContactPoint2D contact in collision.contacts) {
-				Vector3 pos = contact.point;
-				Rigidbody2D gj = Instantiate (rocket, contact.point, Quaternion.Euler(new Vector3(0,0,0))) as Rigidbody2D;	}}
+				Instantiate (rocket, contact.point, Quaternion.Euler(new Vector3(0,0,0)));	}}
 		
 		
 		// & binds tighter than ||, so only Buki is gated by hp.

@@ -93,9 +93,8 @@ public class sitappa4Damage : MonoBehaviour
             // One rocket is spawned per contact point, so several points give several effects.
             foreach (ContactPoint2D contact in collision.contacts)
             {
-                Vector3 posi = contact.point;
 
-                Rigidbody2D rocketInstance = Instantiate(rocket, contact.point, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
+                Instantiate(rocket, contact.point, Quaternion.Euler(new Vector3(0, 0, 0)));
             }
 
 

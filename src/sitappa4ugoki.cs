@@ -29,8 +29,7 @@ public class sitappa4ugoki : MonoBehaviour
     }
         void OnTriggerStay2D(Collider2D col)
     {
-        Position =(Vector2)transform.position;
-        int azuke = UnityEngine.Random.Range(1, 100);
+        Position = transform.position;
         float kyori2 = GameObject.FindGameObjectWithTag("Player").transform.position.x - Position.x;
         // kyori2 is the hero's x minus this object's x, so a negative value means the hero is to
         // the left. It flips when the hero, a Tobidougu or a Buki touches it from behind. SA

@@ -26,7 +26,6 @@ public class syuriken : MonoBehaviour {
     }
     void OnCollisionExit2D(Collision2D col)
     {
-        Animator anim = GetComponent<Animator>();
        
         
        Destroy(this.gameObject); 
@@ -39,10 +38,9 @@ public class syuriken : MonoBehaviour {
             // One hit effect per contact point.
             foreach (ContactPoint2D contact in collision.contacts)
             {
-                Vector3 posi = contact.point;
 
 
-                Rigidbody2D rocketInstance = Instantiate(rocket, contact.point, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
+                Instantiate(rocket, contact.point, Quaternion.Euler(new Vector3(0, 0, 0)));
             }
 
 
@@ -56,15 +54,13 @@ public class syuriken : MonoBehaviour {
     void OnCollisionStay2D(Collision2D col) //動かない場合は再生される
     {
         
-        Animator anim = GetComponent<Animator>();
         if (time >= 0.3f)
         {
             foreach (ContactPoint2D contact in col.contacts)
             {
-                Vector3 posi = contact.point;
 
 
-                Rigidbody2D rocketInstance = Instantiate(rocket, contact.point, Quaternion.Euler(new Vector3(0, 0, 0))) as Rigidbody2D;
+                Instantiate(rocket, contact.point, Quaternion.Euler(new Vector3(0, 0, 0)));
             }
 
             Destroy(this.gameObject); 

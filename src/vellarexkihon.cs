@@ -286,9 +286,7 @@ public class vellarexkihon : MonoBehaviour {
 		    collision.gameObject.tag == "ue" && SA ||
 		    collision.gameObject.tag == "shibire" && SA){
 			foreach (ContactPoint2D contactPoint in collision.contacts) {
-				Vector3 pos = contactPoint.point;
-				Rigidbody2D rocketInstance; 
-				rocketInstance = Instantiate (rocket, contactPoint.point, Quaternion.Euler (new Vector3 (0, 0, 0))) as Rigidbody2D;
+				Instantiate (rocket, contactPoint.point, Quaternion.Euler (new Vector3 (0, 0, 0)));
 				
 			}
 		}
@@ -302,9 +300,7 @@ public class vellarexkihon : MonoBehaviour {
 		    collision.gameObject.tag == "ue" && Bougyo && !SA ||
 		    collision.gameObject.tag == "shibire" && Bougyo && !SA) {
 			foreach (ContactPoint2D contactPoint in collision.contacts) {
-				Vector3 pos = contactPoint.point;
-				Rigidbody2D rocket2Instance; 
-				rocket2Instance = Instantiate (rocket2, contactPoint.point, Quaternion.Euler (new Vector3 (0, 0, 0))) as Rigidbody2D;
+				Instantiate (rocket2, contactPoint.point, Quaternion.Euler (new Vector3 (0, 0, 0)));
 				
 			}
 			

@@ -13,7 +13,6 @@ public class vellarexsyuriken : MonoBehaviour {
 	}
 
 	void OnCollisionExit2D(Collision2D col){
-		Animator anim = GetComponent<Animator> ();
 		Destroy (gameObject);
 	}
 }
