@@ -77,8 +77,8 @@ public class Powetugoki : MonoBehaviour
 
         //時々踏みつけ
         time2 += Time.deltaTime;
-        // PowetCtrl is assigned further down in this method, so it must be non-null on the first
-        // frame or this line throws.
+        // PowetCtrl is assigned further down in this method; time2 passes 50 only long after the
+        // first frame, so it is set by then.
         if (time2 > 50f && PowetCtrl.hp > 0)
         {
 

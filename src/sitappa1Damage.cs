@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Boss damage handler: drains hp from weapon contacts, spawns hit effects and drives hurt, stun,
+/// Underling damage handler: drains hp from weapon contacts, spawns hit effects and drives hurt, stun,
 /// knockdown and death animations.
 /// </summary>
 public class sitappa1Damage : MonoBehaviour {
@@ -43,7 +43,7 @@ public class sitappa1Damage : MonoBehaviour {
 		if (collision.gameObject.tag == "ue") {
 			GetComponent<Rigidbody2D>().velocity = transform.up* ue;
 		}				
-		// The hp >= 1 guard stops a dead boss from being pushed sideways.
+		// The hp >= 1 guard stops a dead underling from being pushed sideways.
 		if (collision.gameObject.tag == "yoko" & hp >= 1)
 		{
 			GetComponent<Rigidbody2D>().AddForce (Vector2.right * yoko);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Same damage rules as the first boss, but side pushes and Tobidougu damage are not guarded by hp.
+/// Same damage rules as the first underling, but side pushes and Tobidougu damage are not guarded by hp.
 /// </summary>
 public class sitappa2Damage : MonoBehaviour {
 	public Rigidbody2D rocket;
@@ -39,7 +39,7 @@ public class sitappa2Damage : MonoBehaviour {
 		if (collision.gameObject.tag == "ue") {
 			GetComponent<Rigidbody2D>().velocity = transform.up* ue;
 		}
-		// Without an hp guard, a defeated boss can still be pushed sideways.
+		// Without an hp guard, a defeated underling can still be pushed sideways.
 		if (collision.gameObject.tag == "yoko")
 		{
 			GetComponent<Rigidbody2D>().AddForce (Vector2.right * yoko);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Second boss movement, with a shorter walk stop and attack band than the first.
+/// Second underling movement, with a shorter walk stop and attack band than the first.
 /// </summary>
 public class sitappa2ugoki : MonoBehaviour
 {
@@ -23,7 +23,7 @@ public class sitappa2ugoki : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// x is player x minus boss x; positive means the player is to the right.
+	/// x is player x minus underling x; positive means the player is to the right.
 	/// </summary>
 	void OnTriggerStay2D (Collider2D col){
 		
@@ -68,7 +68,7 @@ public class sitappa2ugoki : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Unlike the first boss, kicks on entry depend on being grounded, not on SA.
+	/// Unlike the first underling, kicks on entry depend on being grounded, not on SA.
 	/// </summary>
 	void OnCollisionEnter2D(Collision2D collision){
 		if (collision.gameObject.tag == "Player" && jump || collision.gameObject.tag == "Mono" && jump) {

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Third boss damage handler; ue is only 10, so the upward launch is much weaker than the other
-/// bosses' 200.
+/// Third underling damage handler; ue is only 10, so the upward launch is much weaker than the other
+/// underlings' 200.
 /// </summary>
 public class sitappa3Damage : MonoBehaviour {
 	public Rigidbody2D rocket;

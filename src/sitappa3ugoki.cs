@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Third boss movement: attacks from farther away and is knocked down sooner than the others.
+/// Third underling movement: attacks from farther away and is knocked down sooner than the others.
 /// </summary>
 public class sitappa3ugoki : MonoBehaviour
 {
@@ -53,7 +53,7 @@ public class sitappa3ugoki : MonoBehaviour
 		
 		
 		// The attack band of 1 to 1.2 units lies outside the 0.8 walk stop, so it only fires while
-		// the boss is still approaching or pushed back.
+		// the underling is still approaching or pushed back.
 		if (col.tag == "Player" && jump  & x > -1.2 & x < -1) {
 			Animator anim = GetComponent<Animator>();
 			anim.SetTrigger ("Attack");		
@@ -112,8 +112,7 @@ public class sitappa3ugoki : MonoBehaviour
 		}
 		
 		if (collision.gameObject.tag == "Buki" || collision.gameObject.tag == "tyotto"|| collision.gameObject.tag == "shibire") {
-			// 0.6 seconds of weapon contact triggers Down, faster than the one-second threshold of
-			// the other bosses.
+			// 0.6 seconds of weapon contact triggers Down, sooner than the other underlings.
 			time = time + Time.deltaTime;
 			if (time >= 0.6f) {
 				Animator anim = GetComponent<Animator>();

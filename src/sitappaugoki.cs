@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Boss movement: turns toward the player, walks, attacks in range, kicks, tracks ground contact
+/// Underling movement: turns toward the player, walks, attacks in range, kicks, tracks ground contact
 /// and builds up a knockdown timer.
 /// </summary>
 public class sitappaugoki : MonoBehaviour
@@ -24,7 +24,7 @@ public class sitappaugoki : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// x is the player's horizontal offset from the boss; positive means the player is to the
+	/// x is the player's horizontal offset from the underling; positive means the player is to the
 	/// right.
 	/// </summary>
 	void OnTriggerStay2D (Collider2D col){
@@ -46,7 +46,7 @@ public class sitappaugoki : MonoBehaviour
 
 		
 		if (col.tag == "Player"){
-			// Walking only while grounded (jump) and beyond 0.8 units, so the boss stops just
+			// Walking only while grounded (jump) and beyond 0.8 units, so the underling stops just
 			// short of the player.
 			if (GetComponent<Rigidbody2D>().velocity.x < maxWalkSpeed && x > 0.8 && jump) {
 				GetComponent<Rigidbody2D>().AddForce (Vector2.right * walkForce);
@@ -101,7 +101,7 @@ public class sitappaugoki : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// A stay callback with ground or Mono marks the boss grounded every step.
+	/// A stay callback with ground or Mono marks the underling grounded every step.
 	/// </summary>
 	void OnCollisionStay2D(Collision2D collision){
 
