@@ -4,7 +4,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J7 to J14: the bosses.</summary>
+/// <summary>The bosses.</summary>
 public class BossTests : GameTest
 {
 	static int Men { get { return PlayerPrefs.GetInt ("men", 1); } }

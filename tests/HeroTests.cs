@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J4 Aikawa, J5 Taniguchi, J6 hero health and game over.</summary>
+/// <summary>The heroes Aikawa and Taniguchi, hero health and game over.</summary>
 public class HeroTests : GameTest
 {
 	/// <summary>The hero (kyara below 2 Aikawa, else Taniguchi) standing on the ground, with its pad, bar and gun.</summary>

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J1 menus, J2 hero choice and routes, J3 mission select.</summary>
+/// <summary>Menus, hero choice and routes, mission select.</summary>
 public class MenuTests : GameTest
 {
 	/// <summary>Runs the script a frame, then pushes it if it is a button; a button loads nothing before.</summary>

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J20 icon ads, J21 share, J22 options, J23 invisible touch area, J24 timed removal.</summary>
+/// <summary>Icon ads, share, options, the invisible touch area, timed removal.</summary>
 public class ServiceTests : GameTest
 {
 	[Fact]

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J15 underlings and props, J16 office doors, J17 stage ends, J18 captions, J19 camera.</summary>
+/// <summary>Underlings and props, office doors, stage ends, captions, camera.</summary>
 public class StageTests : GameTest
 {
 	[Fact]
